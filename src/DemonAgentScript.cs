@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// The navigation agent of a demon; TeleportScript switches it off and on.
+/// </summary>
+public class DemonAgentScript : MonoBehaviour 
+{
+	/// <summary>
+	/// The level of the last noise heard from a marker: 1 near, 2 loud; 0 before any.
+	/// </summary>
+	public int soundSenseLevel;
+	
+	void SoundSenseMsg(int level)
+	{
+		soundSenseLevel = level;
+	}
+}
