@@ -18,6 +18,7 @@ namespace UnityEngine
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			GameObject copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
+			// The copy has its own Transform, always the first component.
 			foreach (Component component in source.components.Skip(1))
 				copy.components.Add(component.CopyTo(copy));
 			copy.transform.position = position;
