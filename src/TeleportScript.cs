@@ -98,8 +98,8 @@ public class TeleportScript : MonoBehaviour
 			}		
 					
 			// Navigation is switched off before the move so the agent does not snap back to its
-			// old navmesh spot. An object without AgentNavMeshScript must have DemonAgentScript,
-			// and every entrant needs a NavMeshAgent.
+			// old navmesh spot. An object without AgentNavMeshScript may have DemonAgentScript (the
+			// main player has neither), and every entrant needs a NavMeshAgent.
 			if(isDestination == false && teleportLinks.Length >= 1 && isHideTeleportOnly == false)
 			{
 				AgentNavMeshScript agentNavMeshScript = collision.gameObject.GetComponent<AgentNavMeshScript>() as AgentNavMeshScript;
@@ -107,7 +107,8 @@ public class TeleportScript : MonoBehaviour
 				{
 					//---------- demon
 					DemonAgentScript demonAgentScript = collision.gameObject.GetComponent<DemonAgentScript>() as DemonAgentScript;	
-					demonAgentScript.enabled = false;
+					if(demonAgentScript != null)
+						demonAgentScript.enabled = false;
 				}else{
 					agentNavMeshScript.enabled = false;
 				}
@@ -140,9 +141,7 @@ public class TeleportScript : MonoBehaviour
 	
 	GameObject[] GetCloseObjects()
 	{
-		// Holds at most 10 objects; an 11th one in range goes past the end of the array and
-		// throws.
-		GameObject[] _objectToTeleport = new GameObject[10];
+		GameObject[] _objectToTeleport = new GameObject[GameObject.FindGameObjectsWithTag("Player").Length + GameObject.FindGameObjectsWithTag("Body").Length + GameObject.FindGameObjectsWithTag("DObjects").Length];
 		GameObject[] _objects;
 		
 		int index = 0;

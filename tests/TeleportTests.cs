@@ -38,8 +38,13 @@ public class TeleportTests : SceneTest
 		GameObject enemy = Enemy<AgentNavMeshScript>(new Vector3(0, 0, 0));
 		GameObject box = Add("box", null, new Vector3(0.5f, 0, 0), "DObjects");
 		GameObject farBox = Add("farBox", null, new Vector3(5, 0, 0), "DObjects");
+		GameObject player = Add("MainPlayer", null, new Vector3(0, 0, 0.5f), "Player");
+		player.AddComponent<NavMeshAgent>();
+		player.AddComponent<Collider>();
 
 		Enter(source, enemy);
+		Enter(source, player);
+		Assert.False(player.GetComponent<NavMeshAgent>().enabled);
 		Assert.False(enemy.GetComponent<AgentNavMeshScript>().enabled);
 		Assert.False(enemy.GetComponent<NavMeshAgent>().enabled);
 		Assert.True(source.teleportEffect.isPlaying);
@@ -51,6 +56,8 @@ public class TeleportTests : SceneTest
 
 		Assert.Equal(destination.transform.position, enemy.transform.position);
 		Assert.Equal(destination.transform.position, box.transform.position);
+		Assert.Equal(destination.transform.position, player.transform.position);
+		Assert.True(player.GetComponent<NavMeshAgent>().enabled);
 		Assert.Equal(new Vector3(5, 0, 0), farBox.transform.position);
 		Assert.True(AgentsOn<AgentNavMeshScript>(enemy));
 		Assert.True(destination.isDestination);
