@@ -45,10 +45,10 @@ public class SetWeapons : MonoBehaviour
 	/// </summary>
 	void setArmorItemsData()
 	{				  
-		int archmor_types = GameDataScript.getSelectedBaseArmor();			
+		int armorType = GameDataScript.getSelectedBaseArmor();			
 		// The armor items string is dash-separated, so "buttons_Gun1-buttons_Gear2" gives two
 		// entries. Contains is an exact match, so a stray space keeps a button hidden.
-		GameDataScript.selected_SlotItemsList = new List<String>(GameDataScript.getArmorItems(archmor_types).Split('-'));
+		GameDataScript.selected_SlotItemsList = new List<String>(GameDataScript.getArmorItems(armorType).Split('-'));
 		
 		GameObject powerPanels;
 		
