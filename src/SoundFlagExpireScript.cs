@@ -78,7 +78,7 @@ public class SoundFlagExpireScript : MonoBehaviour
 				}
 			}else{
 				// Every other "Body" object must have a LifeScript, or the line below throws.
-				LifeScript lifeScript = enemy.GetComponent<LifeScript>() as LifeScript;
+				LifeScript lifeScript = enemy.GetComponent<LifeScript>();
 				_audibleRange = audibleRange + lifeScript.hearingSensitivity;
 				
 				if(_dist <= _audibleRange && lifeScript.isSleeping == false && lifeScript.isDead == false)

@@ -102,17 +102,17 @@ public class TeleportScript : MonoBehaviour
 			// main player has neither), and every entrant needs a NavMeshAgent.
 			if(isDestination == false && teleportLinks.Length >= 1 && isHideTeleportOnly == false)
 			{
-				AgentNavMeshScript agentNavMeshScript = collision.gameObject.GetComponent<AgentNavMeshScript>() as AgentNavMeshScript;
+				AgentNavMeshScript agentNavMeshScript = collision.gameObject.GetComponent<AgentNavMeshScript>();
 				if(agentNavMeshScript == null)
 				{
 					//---------- demon
-					DemonAgentScript demonAgentScript = collision.gameObject.GetComponent<DemonAgentScript>() as DemonAgentScript;	
+					DemonAgentScript demonAgentScript = collision.gameObject.GetComponent<DemonAgentScript>();	
 					if(demonAgentScript != null)
 						demonAgentScript.enabled = false;
 				}else{
 					agentNavMeshScript.enabled = false;
 				}
-				NavMeshAgent navMeshAgent = collision.gameObject.GetComponent<NavMeshAgent>() as NavMeshAgent;
+				NavMeshAgent navMeshAgent = collision.gameObject.GetComponent<NavMeshAgent>();
 				navMeshAgent.enabled = false;
 				objectToTeleport = GetCloseObjects();
 				isTeleporting = true;
@@ -208,18 +208,18 @@ public class TeleportScript : MonoBehaviour
 			go.transform.position = teleportLinks[randomSelect].transform.position;	
 			if(go.tag.Equals("Player") || go.tag.Equals("Body"))
 			{
-				NavMeshAgent _navMeshAgent = go.GetComponent<NavMeshAgent>() as NavMeshAgent;
+				NavMeshAgent _navMeshAgent = go.GetComponent<NavMeshAgent>();
 				_navMeshAgent.enabled = true;
 				
 				// MainPlayer's NavMeshAgent is turned back on, but MainPlayer has no agent script
 				// to restore.
 				if(go.name.Equals("MainPlayer") == false)
 				{
-					AgentNavMeshScript agentNavMeshScript = go.GetComponent<AgentNavMeshScript>() as AgentNavMeshScript;
+					AgentNavMeshScript agentNavMeshScript = go.GetComponent<AgentNavMeshScript>();
 					if(agentNavMeshScript == null)
 					{
 						//-------- demon
-						DemonAgentScript demonAgentScript = go.GetComponent<DemonAgentScript>() as DemonAgentScript;	
+						DemonAgentScript demonAgentScript = go.GetComponent<DemonAgentScript>();	
 						demonAgentScript.enabled = true;
 					}else{
 						agentNavMeshScript.enabled = true;					
