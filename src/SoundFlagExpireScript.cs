@@ -58,8 +58,6 @@ public class SoundFlagExpireScript : MonoBehaviour
 	public void NotifyNearEnemies()
 	{
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Body");
-		// This local is never read.
-		float _distToEnemy = 0.3f;
 		
 		foreach(GameObject enemy in enemies)
 		{			
