@@ -152,7 +152,7 @@ public class TeleportScript : MonoBehaviour
 			float distance = Vector3.Distance(_object.transform.position,transform.position);
 			if(distance <= teleportRadius)
 			{
-				_objectToTeleport.SetValue(_object, index);
+				_objectToTeleport[index] = _object;
 				index++;
 			}
 		}
@@ -162,7 +162,7 @@ public class TeleportScript : MonoBehaviour
 			float distance = Vector3.Distance(_object.transform.position,transform.position);
 			if(distance <= teleportRadius)
 			{
-				_objectToTeleport.SetValue(_object, index);
+				_objectToTeleport[index] = _object;
 				index++;
 			}
 		}
@@ -172,7 +172,7 @@ public class TeleportScript : MonoBehaviour
 			float distance = Vector3.Distance(_object.transform.position,transform.position);
 			if(distance <= teleportRadius)
 			{
-				_objectToTeleport.SetValue(_object, index);
+				_objectToTeleport[index] = _object;
 				index++;
 			}
 		}
@@ -180,7 +180,7 @@ public class TeleportScript : MonoBehaviour
 		GameObject[] returnToObject = new GameObject[index];
 		for(int i=0; i<index; i++)
 		{
-			returnToObject.SetValue(_objectToTeleport[i],i);
+			returnToObject[i] = _objectToTeleport[i];
 		}
 		
 		return returnToObject;
